@@ -216,5 +216,20 @@ namespace tests
             Envia(Le<BeltaroEnviarLoteRpsEnvio>("enviar.xml"));
             Assert.Equal(new[] { "Desenvolvimento (horas)/1.0000/200.00", "Implantação/1.0000/100.00" }, Servicos(Nota("1", 0)));
         }
+
+        [Fact]
+        public void LoteDeDoisRpsLevaOsServicosDeCadaUm()
+        {
+            BeltaroEnviarLoteRpsEnvio envio = Le<BeltaroEnviarLoteRpsEnvio>("enviar.xml");
+            BeltaroEnviarLoteRpsEnvio outro = Le<BeltaroEnviarLoteRpsEnvio>("sincrono.xml");
+            envio.EnviarLoteRpsEnvio.LoteRps.ListaRps = envio.EnviarLoteRpsEnvio.LoteRps.ListaRps.Concat(outro.EnviarLoteRpsEnvio.LoteRps.ListaRps).ToArray();
+            envio.EnviarLoteRpsEnvio.LoteRps.QuantidadeRps = 2;
+            envio.ComplementoRps = envio.ComplementoRps.Concat(outro.ComplementoRps).ToArray();
+            envio.ComplementoServicos = outro.ComplementoServicos.Concat(envio.ComplementoServicos).ToArray();
+
+            Envia(envio);
+            Assert.Equal(new[] { "Desenvolvimento (horas)/4.0000/50.00", "Implantação/1.0000/100.00" }, Servicos(Nota("1", 0)));
+            Assert.Equal(new[] { "Suporte técnico/2.0000/40.00" }, Servicos(Nota("1", 1)));
+        }
     }
 }

@@ -896,19 +896,20 @@ namespace plugins
                     if (cs > 0)
                     {
                         dest.NOTAS[i].SERVICOS = new NFSENOTASERVICO[cs];
+                        int k = 0;
 
                         for (int j = 0; j < envio.ComplementoServicos.Length; j++)
                         {
                             if (envio.ComplementoServicos[j].IdentificacaoRps.Numero == envio.ComplementoRps[i].IdentificacaoRps.Numero)
                             {
-                                dest.NOTAS[i].SERVICOS[j] = new NFSENOTASERVICO();
-                                dest.NOTAS[i].SERVICOS[j].DESCRICAO = envio.ComplementoServicos[j].Servico.Discriminacao;
+                                dest.NOTAS[i].SERVICOS[k] = new NFSENOTASERVICO();
+                                dest.NOTAS[i].SERVICOS[k].DESCRICAO = envio.ComplementoServicos[j].Servico.Discriminacao;
 
 
                                 if (envio.ComplementoServicos[j].Servico.Valores.DescontoIncondicionado > 0 || envio.ComplementoServicos[j].Servico.Valores.DescontoCondicionado > 0 )
                                 {
-                                    dest.NOTAS[i].SERVICOS[j].VALORUNIT = envio.ComplementoServicos[j].Servico.Valores.ValorServicos.ToString("#########0.00").Replace(",", ".");
-                                    dest.NOTAS[i].SERVICOS[j].QUANTIDADE = (1).ToString("######0.0000").Replace(",", ".");
+                                    dest.NOTAS[i].SERVICOS[k].VALORUNIT = envio.ComplementoServicos[j].Servico.Valores.ValorServicos.ToString("#########0.00").Replace(",", ".");
+                                    dest.NOTAS[i].SERVICOS[k].QUANTIDADE = (1).ToString("######0.0000").Replace(",", ".");
                                 }
                                 else
                                 {
@@ -916,20 +917,21 @@ namespace plugins
                                     if (envio.ComplementoServicos[j].Quantidade > 0)
                                     {
                                         valorUnitario = envio.ComplementoServicos[j].Servico.Valores.ValorServicos / envio.ComplementoServicos[j].Quantidade;
-                                        dest.NOTAS[i].SERVICOS[j].QUANTIDADE = envio.ComplementoServicos[j].Quantidade.ToString("######0.0000").Replace(",", ".");
+                                        dest.NOTAS[i].SERVICOS[k].QUANTIDADE = envio.ComplementoServicos[j].Quantidade.ToString("######0.0000").Replace(",", ".");
                                     }
                                     else
-                                        dest.NOTAS[i].SERVICOS[j].QUANTIDADE = (1).ToString("######0.0000").Replace(",", ".");
+                                        dest.NOTAS[i].SERVICOS[k].QUANTIDADE = (1).ToString("######0.0000").Replace(",", ".");
                                    
-                                    dest.NOTAS[i].SERVICOS[j].VALORUNIT = valorUnitario.ToString("#########0.00").Replace(",", ".");
+                                    dest.NOTAS[i].SERVICOS[k].VALORUNIT = valorUnitario.ToString("#########0.00").Replace(",", ".");
 
 
                                     if (Funcoes.FunGenericas.BuscaComplementosConfigurador(envio.EnviarLoteRpsEnvio.LoteRps.CpfCnpj.Item, "defineQuantidadeValorUnitario").Equals("sim", StringComparison.OrdinalIgnoreCase))
                                     {
-                                        dest.NOTAS[i].SERVICOS[j].QUANTIDADE = (1).ToString("######0.0000").Replace(",", ".");
-                                        dest.NOTAS[i].SERVICOS[j].VALORUNIT = envio.ComplementoServicos[j].Servico.Valores.ValorServicos.ToString("#########0.00").Replace(",", ".");
+                                        dest.NOTAS[i].SERVICOS[k].QUANTIDADE = (1).ToString("######0.0000").Replace(",", ".");
+                                        dest.NOTAS[i].SERVICOS[k].VALORUNIT = envio.ComplementoServicos[j].Servico.Valores.ValorServicos.ToString("#########0.00").Replace(",", ".");
                                     }
                                 }
+                                k++;
                             }
                         }
                     }                    
