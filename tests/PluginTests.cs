@@ -99,6 +99,17 @@ namespace tests
         }
 
         [Fact]
+        public void VersaoEUrls()
+        {
+            string versao = null, producao = null, homologacao = null;
+            plugin.Versao(ref versao);
+            plugin.RetornaURLs(ref producao, ref homologacao);
+            Assert.Equal("5", versao);
+            Assert.EndsWith("/receitas/servlet/anfse", producao);
+            Assert.EndsWith("/receitas-teste/servlet/anfse", homologacao);
+        }
+
+        [Fact]
         public void EnviarLoteConverteANotaEGuardaOLote()
         {
             string resposta = Envia(Le<BeltaroEnviarLoteRpsEnvio>("enviar.xml"));
