@@ -118,7 +118,8 @@ namespace tests
             XmlElement nota = Nota("1", 0).Xml;
             Assert.Equal("5.00|15.00|N|0.00|12345678909|D|Pedido 42", string.Join("|", new[] { "ALIQUOTAAPLICADA", "IMPOSTO", "RETIDO", "RETENCAO", "CPFCNPJ", "LOCAL", "OBSERVACAO" }.Select(c => nota[c].InnerText)));
             Assert.Equal(new[] { "Desenvolvimento (horas)/4.0000/50.00", "Implantação/1.0000/100.00" }, Servicos(Nota("1", 0)));
-            Assert.Equal(new[] { "prestador", "", "1", "A", "1" }, File.ReadAllLines("lotes/" + CNPJ + ".1").Select((l, i) => i == 1 ? "" : l));
+            string[] arquivoLote = File.ReadAllLines("lotes/" + CNPJ + ".1");
+            Assert.Equal("prestador|1|A|1", string.Join("|", arquivoLote[0], arquivoLote[2], arquivoLote[3], arquivoLote[4]));
             Assert.Equal(3, File.ReadAllLines("lotes/" + CNPJ + ".1.A.1").Length);
         }
 
