@@ -134,6 +134,7 @@ namespace tests
             Inicia(3600);
             plugin.BeltaroEnviarLoteRpsSincrono(Le<BeltaroEnviarLoteRpsEnvio>("sincrono.xml"), url, null, 2, 0, ref resposta);
             Assert.Equal(Rotinas.LoteNaoProcessado(), resposta);
+            Assert.Equal("2", Valor(resposta, "Situacao"));
 
             plugin.BeltaroEnviarLoteRpsSincrono(Le<BeltaroEnviarLoteRpsEnvio>("sincrono.xml"), url, null, 2, 0, ref resposta);
             Assert.Equal("ConsultarLoteRpsResposta", XDocument.Parse(resposta).Root.Name.LocalName);
