@@ -5,6 +5,7 @@
 using System;
 using System.Collections.Generic;
 using System.Globalization;
+using System.IO;
 using System.Net;
 using System.Security.Cryptography;
 using System.Text;
@@ -100,8 +101,8 @@ namespace stubs
                 string mensagem = Executar(sbyte.Parse(Parametro(pedido, "Operacao")), Parametro(pedido, "Usuario"),
                                            Parametro(pedido, "Senha"), Parametro(pedido, "Webxml"));
 
-                StringBuilder sb = new StringBuilder();
-                using (XmlWriter w = XmlWriter.Create(sb))
+                MemoryStream saida = new MemoryStream();
+                using (XmlWriter w = XmlWriter.Create(saida, new XmlWriterSettings { Encoding = new UTF8Encoding(false) }))
                 {
                     w.WriteStartElement("soap", "Envelope", SOAP);
                     w.WriteStartElement("soap", "Body", SOAP);
@@ -109,7 +110,7 @@ namespace stubs
                     w.WriteElementString("Mensagem", "nfse", mensagem);
                     w.WriteEndDocument();
                 }
-                corpo = Encoding.UTF8.GetBytes(sb.ToString().Replace("encoding=\"utf-16\"", "encoding=\"utf-8\""));
+                corpo = saida.ToArray();
                 contexto.Response.ContentType = "text/xml; charset=utf-8";
             }
             catch (Exception x)
@@ -143,7 +144,7 @@ namespace stubs
                 Acrescenta(inconsistencia, "SENHA", "Senha inválida");
             else
             {
-                try { envio.LoadXml(webxml.TrimStart('\uFEFF')); }
+                try { envio.LoadXml(webxml); }
                 catch (XmlException x) { Acrescenta(inconsistencia, "XML", x.Message); }
             }
 
