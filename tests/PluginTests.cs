@@ -43,17 +43,40 @@ namespace tests
             Directory.Delete(pasta, true);
         }
 
-        private void Inicia(int processamento)
+        private static int PortaLivre()
         {
             TcpListener livre = new TcpListener(IPAddress.Loopback, 0);
             livre.Start();
             int porta = ((IPEndPoint)livre.LocalEndpoint).Port;
             livre.Stop();
+            return porta;
+        }
 
+        private void Inicia(int processamento)
+        {
+            int porta = PortaLivre();
             servidor = new ServidorNfse(porta, "prestador", "segredo", processamento);
             servidor.Iniciar();
             servidores.Add(servidor);
             url = "http://127.0.0.1:" + porta + "/";
+        }
+
+        // um web service em 127.0.0.1 que responde ao próximo Nfse.Execute com esse Mensagem, e para
+        private static string RespondeUmaVez(string mensagem)
+        {
+            HttpListener listener = new HttpListener();
+            string endereco = "http://127.0.0.1:" + PortaLivre() + "/";
+            listener.Prefixes.Add(endereco);
+            listener.Start();
+            listener.BeginGetContext(r =>
+            {
+                HttpListenerResponse resposta = listener.EndGetContext(r).Response;
+                resposta.ContentType = "text/xml; charset=utf-8";
+                resposta.Close(System.Text.Encoding.UTF8.GetBytes("<s:Envelope xmlns:s=\"http://schemas.xmlsoap.org/soap/envelope/\"><s:Body><Nfse.ExecuteResponse xmlns=\"nfse\"><Mensagem>" +
+                                                                  System.Security.SecurityElement.Escape(mensagem) + "</Mensagem></Nfse.ExecuteResponse></s:Body></s:Envelope>"), false);
+                listener.Close();
+            }, null);
+            return endereco;
         }
 
         private static T Le<T>(string arquivo)
@@ -204,6 +227,11 @@ namespace tests
             plugin.BeltaroConsultarNfseRps(Le<BeltaroConsultarNfseRpsEnvio>("consultarnfserps.xml"), url, null, ref resposta);
             Assert.Equal("1", Valor(resposta, "Numero"));
             Assert.Equal(Nota("1", 0).CodigoVerificacao, Valor(resposta, "CodigoVerificacao"));
+
+            BeltaroConsultarNfseRpsEnvio envio = Le<BeltaroConsultarNfseRpsEnvio>("consultarnfserps.xml");
+            envio.ConsultarNfseRpsEnvio.IdentificacaoRps.Numero = "0001";
+            plugin.BeltaroConsultarNfseRps(envio, url, null, ref resposta);
+            Assert.Equal("1", Valor(resposta, "Numero"));
         }
 
         [Fact]
@@ -220,6 +248,19 @@ namespace tests
             Assert.Contains("ATIVIDADE:Atividade não informada na nota 1", mensagem);
             Assert.Contains("SERVICOS:Nenhum serviço na nota 1", mensagem);
             Assert.Empty(servidor.Lotes);
+
+            // uma resposta que não é XML é erro, com o texto recebido, e não lote recebido ou nota vazia
+            EnviaEConsulta();
+            const string PAGINA = "<html><body>Erro interno<br></body></html>";
+            string resposta = null;
+            url = RespondeUmaVez(PAGINA);
+            Assert.Equal("RESPOSTA:" + PAGINA, Valor(Envia(Le<BeltaroEnviarLoteRpsEnvio>("enviar.xml")), "Mensagem").Trim());
+            url = RespondeUmaVez(PAGINA);
+            Assert.Equal("3", Valor(ConsultaLote(), "Situacao"));
+            plugin.BeltaroConsultarNfse(Le<BeltaroConsultarNfseEnvio>("consultarnfse.xml"), RespondeUmaVez(PAGINA), null, ref resposta);
+            Assert.Equal("RESPOSTA:" + PAGINA, Valor(resposta, "Mensagem").Trim());
+            plugin.BeltaroConsultarNfseRps(Le<BeltaroConsultarNfseRpsEnvio>("consultarnfserps.xml"), RespondeUmaVez(PAGINA), null, ref resposta);
+            Assert.Equal("RESPOSTA:" + PAGINA, Valor(resposta, "Mensagem").Trim());
         }
 
         [Fact]

@@ -95,7 +95,12 @@ namespace plugins
             {
                 doc.LoadXml(strResposta);
             }
-            catch { }
+            catch
+            {
+                // resposta que não é XML (uma página de erro, por exemplo): vai como inconsistência, com o texto recebido
+                doc.RemoveAll();
+                doc.AppendChild(doc.CreateElement("INCONSISTENCIA")).AppendChild(doc.CreateElement("RESPOSTA")).InnerText = strResposta;
+            }
 
             EnviarLoteRpsResposta resp = new EnviarLoteRpsResposta();
 
@@ -261,7 +266,12 @@ namespace plugins
                 {
                     doc.LoadXml(strResposta);
                 }
-                catch { }
+                catch
+                {
+                    // resposta que não é XML (uma página de erro, por exemplo): vai como inconsistência, com o texto recebido
+                    doc.RemoveAll();
+                    doc.AppendChild(doc.CreateElement("INCONSISTENCIA")).AppendChild(doc.CreateElement("RESPOSTA")).InnerText = strResposta;
+                }
 
                 ConsultarLoteRpsResposta resp = new ConsultarLoteRpsResposta();
 
@@ -416,7 +426,7 @@ namespace plugins
             catch (Exception x)
             {
                 Log.WriteLine("ERRO: " + x);
-                resposta = "<ConsultarLoteRpsResposta xmlns=\"http://www.abrasf.org.br/nfse.xsd\"><Situacao>3</Situacao><ListaMensagemRetorno><MensagemRetorno><Codigo>E99</Codigo><Mensagem>" + x.Message + "</Mensagem></MensagemRetorno></ListaMensagemRetorno></ConsultarLoteRpsResposta>";
+                resposta = "<ConsultarLoteRpsResposta xmlns=\"http://www.abrasf.org.br/nfse.xsd\"><Situacao>3</Situacao><ListaMensagemRetorno><MensagemRetorno><Codigo>E99</Codigo><Mensagem>" + System.Security.SecurityElement.Escape(x.Message) + "</Mensagem></MensagemRetorno></ListaMensagemRetorno></ConsultarLoteRpsResposta>";
             }
         }
 
@@ -561,7 +571,12 @@ namespace plugins
                 {
                     doc.LoadXml(strResposta);
                 }
-                catch { }
+                catch
+                {
+                    // resposta que não é XML (uma página de erro, por exemplo): vai como inconsistência, com o texto recebido
+                    doc.RemoveAll();
+                    doc.AppendChild(doc.CreateElement("INCONSISTENCIA")).AppendChild(doc.CreateElement("RESPOSTA")).InnerText = strResposta;
+                }
 
                 ConsultarNfseFaixaResposta resp = new ConsultarNfseFaixaResposta();
 
@@ -650,7 +665,7 @@ namespace plugins
             }
             catch (Exception x)
             {
-                resposta = "<ConsultarNfseFaixaResposta xmlns=\"http://www.abrasf.org.br/nfse.xsd\"><ListaMensagemRetorno><MensagemRetorno><Codigo>E99</Codigo><Mensagem>" + x.Message + "</Mensagem></MensagemRetorno></ListaMensagemRetorno></ConsultarNfseFaixaResposta>";
+                resposta = "<ConsultarNfseFaixaResposta xmlns=\"http://www.abrasf.org.br/nfse.xsd\"><ListaMensagemRetorno><MensagemRetorno><Codigo>E99</Codigo><Mensagem>" + System.Security.SecurityElement.Escape(x.Message) + "</Mensagem></MensagemRetorno></ListaMensagemRetorno></ConsultarNfseFaixaResposta>";
             }
         }
 
@@ -660,7 +675,7 @@ namespace plugins
 
             try
             {
-                string nomeArquivo = envio.ConsultarNfseRpsEnvio.Prestador.CpfCnpj.Item + "." + envio.ConsultarNfseRpsEnvio.IdentificacaoRps.Numero + "." + envio.ConsultarNfseRpsEnvio.IdentificacaoRps.Serie + "." + envio.ConsultarNfseRpsEnvio.IdentificacaoRps.Tipo.ToString();
+                string nomeArquivo = envio.ConsultarNfseRpsEnvio.Prestador.CpfCnpj.Item + "." + Int64.Parse(envio.ConsultarNfseRpsEnvio.IdentificacaoRps.Numero).ToString() + "." + envio.ConsultarNfseRpsEnvio.IdentificacaoRps.Serie + "." + envio.ConsultarNfseRpsEnvio.IdentificacaoRps.Tipo.ToString();
                 StreamReader sr = new StreamReader(CaminhoLote(nomeArquivo));
                 
                 string usuario = sr.ReadLine();
@@ -691,7 +706,12 @@ namespace plugins
                 {
                     doc.LoadXml(strResposta);
                 }
-                catch { }
+                catch
+                {
+                    // resposta que não é XML (uma página de erro, por exemplo): vai como inconsistência, com o texto recebido
+                    doc.RemoveAll();
+                    doc.AppendChild(doc.CreateElement("INCONSISTENCIA")).AppendChild(doc.CreateElement("RESPOSTA")).InnerText = strResposta;
+                }
 
                 ConsultarNfseRpsResposta resp = new ConsultarNfseRpsResposta();
 
@@ -751,14 +771,14 @@ namespace plugins
 
                         ((tcCompNfse)resp.Item).Nfse.InfNfse.DataEmissao = dataEmissao;
                     }
-                }
-                
-                children = doc.GetElementsByTagName("RPS", "*");
 
-                if (children != null && children.Count > 0)
-                {
-                    ((tcCompNfse)resp.Item).Nfse.InfNfse.CodigoVerificacao = children[0].InnerText;       
+                    children = doc.GetElementsByTagName("RPS", "*");
 
+                    if (children != null && children.Count > 0)
+                    {
+                        ((tcCompNfse)resp.Item).Nfse.InfNfse.CodigoVerificacao = children[0].InnerText;       
+
+                    }
                 }
                 
 
@@ -776,7 +796,7 @@ namespace plugins
             }
             catch (Exception x)
             {
-                resposta = "<ConsultarNfseRpsResposta xmlns=\"http://www.abrasf.org.br/nfse.xsd\"><ListaMensagemRetorno><MensagemRetorno><Codigo>E99</Codigo><Mensagem>" + x.Message + "</Mensagem></MensagemRetorno></ListaMensagemRetorno></ConsultarNfseRpsResposta>";
+                resposta = "<ConsultarNfseRpsResposta xmlns=\"http://www.abrasf.org.br/nfse.xsd\"><ListaMensagemRetorno><MensagemRetorno><Codigo>E99</Codigo><Mensagem>" + System.Security.SecurityElement.Escape(x.Message) + "</Mensagem></MensagemRetorno></ListaMensagemRetorno></ConsultarNfseRpsResposta>";
             }
         }
         
@@ -889,7 +909,7 @@ namespace plugins
                     int cs = 0;
                     for (int j = 0; j < envio.ComplementoServicos.Length; j++)
                     {
-                        if (envio.ComplementoServicos[j].IdentificacaoRps.Numero == envio.ComplementoRps[i].IdentificacaoRps.Numero)
+                        if (envio.ComplementoServicos[j].IdentificacaoRps.Numero == rps.IdentificacaoRps.Numero)
                             cs++;
                     }
 
@@ -900,7 +920,7 @@ namespace plugins
 
                         for (int j = 0; j < envio.ComplementoServicos.Length; j++)
                         {
-                            if (envio.ComplementoServicos[j].IdentificacaoRps.Numero == envio.ComplementoRps[i].IdentificacaoRps.Numero)
+                            if (envio.ComplementoServicos[j].IdentificacaoRps.Numero == rps.IdentificacaoRps.Numero)
                             {
                                 dest.NOTAS[i].SERVICOS[k] = new NFSENOTASERVICO();
                                 dest.NOTAS[i].SERVICOS[k].DESCRICAO = envio.ComplementoServicos[j].Servico.Discriminacao;
