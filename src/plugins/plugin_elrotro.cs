@@ -95,12 +95,7 @@ namespace plugins
             {
                 doc.LoadXml(strResposta);
             }
-            catch
-            {
-                // resposta que não é XML (uma página de erro, por exemplo): vai como inconsistência, com o texto recebido
-                doc.RemoveAll();
-                doc.AppendChild(doc.CreateElement("INCONSISTENCIA")).AppendChild(doc.CreateElement("RESPOSTA")).InnerText = strResposta;
-            }
+            catch { RespostaComoInconsistencia(doc, strResposta); }
 
             EnviarLoteRpsResposta resp = new EnviarLoteRpsResposta();
 
@@ -266,12 +261,7 @@ namespace plugins
                 {
                     doc.LoadXml(strResposta);
                 }
-                catch
-                {
-                    // resposta que não é XML (uma página de erro, por exemplo): vai como inconsistência, com o texto recebido
-                    doc.RemoveAll();
-                    doc.AppendChild(doc.CreateElement("INCONSISTENCIA")).AppendChild(doc.CreateElement("RESPOSTA")).InnerText = strResposta;
-                }
+                catch { RespostaComoInconsistencia(doc, strResposta); }
 
                 ConsultarLoteRpsResposta resp = new ConsultarLoteRpsResposta();
 
@@ -571,12 +561,7 @@ namespace plugins
                 {
                     doc.LoadXml(strResposta);
                 }
-                catch
-                {
-                    // resposta que não é XML (uma página de erro, por exemplo): vai como inconsistência, com o texto recebido
-                    doc.RemoveAll();
-                    doc.AppendChild(doc.CreateElement("INCONSISTENCIA")).AppendChild(doc.CreateElement("RESPOSTA")).InnerText = strResposta;
-                }
+                catch { RespostaComoInconsistencia(doc, strResposta); }
 
                 ConsultarNfseFaixaResposta resp = new ConsultarNfseFaixaResposta();
 
@@ -706,12 +691,7 @@ namespace plugins
                 {
                     doc.LoadXml(strResposta);
                 }
-                catch
-                {
-                    // resposta que não é XML (uma página de erro, por exemplo): vai como inconsistência, com o texto recebido
-                    doc.RemoveAll();
-                    doc.AppendChild(doc.CreateElement("INCONSISTENCIA")).AppendChild(doc.CreateElement("RESPOSTA")).InnerText = strResposta;
-                }
+                catch { RespostaComoInconsistencia(doc, strResposta); }
 
                 ConsultarNfseRpsResposta resp = new ConsultarNfseRpsResposta();
 
@@ -971,6 +951,13 @@ namespace plugins
             if (!caminho.StartsWith(pastaLotes, StringComparison.OrdinalIgnoreCase))
                 throw new ArgumentException("Nome de arquivo de lote inválido: " + nomeArquivo);
             return caminho;
+        }
+
+        // resposta que não é XML (uma página de erro, por exemplo): vai como inconsistência, com o texto recebido
+        private static void RespostaComoInconsistencia(System.Xml.XmlDocument doc, string strResposta)
+        {
+            doc.RemoveAll();
+            doc.AppendChild(doc.CreateElement("INCONSISTENCIA")).AppendChild(doc.CreateElement("RESPOSTA")).InnerText = strResposta;
         }
 
         private void ConverteInconsistencias(System.Xml.XmlNode inconsistencia, ListaMensagemRetorno lista)
