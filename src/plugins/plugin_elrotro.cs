@@ -76,7 +76,7 @@ namespace plugins
             proxy_elrotro.Nfse servico = new proxy_elrotro.Nfse();
             servico.Url = url;
             if (url.StartsWith("https"))
-                servico.ClientCertificates.Add((System.Security.Cryptography.X509Certificates.X509Certificate) certificado);
+                servico.ClientCertificates.Add(certificado);
 
 
             string usuario = "?";
@@ -231,7 +231,7 @@ namespace plugins
                 proxy_elrotro.Nfse servico = new proxy_elrotro.Nfse();
                 servico.Url = url;
                 if (url.StartsWith("https"))
-                    servico.ClientCertificates.Add((System.Security.Cryptography.X509Certificates.X509Certificate)certificado);
+                    servico.ClientCertificates.Add(certificado);
 
 
                 string nomeArquivo = envio.ConsultarLoteRpsEnvio.Prestador.CpfCnpj.Item + "." + envio.ConsultarLoteRpsEnvio.Protocolo;
@@ -393,8 +393,8 @@ namespace plugins
 
                         }
 
-                        lista.CompNfse[0].Nfse.InfNfse.DeclaracaoPrestacaoServico.InfDeclaracaoPrestacaoServico.OptanteSimplesNacional = Convert.ToSByte("2");
-                        lista.CompNfse[0].Nfse.InfNfse.DeclaracaoPrestacaoServico.InfDeclaracaoPrestacaoServico.IncentivoFiscal = Convert.ToSByte("2");
+                        lista.CompNfse[0].Nfse.InfNfse.DeclaracaoPrestacaoServico.InfDeclaracaoPrestacaoServico.OptanteSimplesNacional = 2;
+                        lista.CompNfse[0].Nfse.InfNfse.DeclaracaoPrestacaoServico.InfDeclaracaoPrestacaoServico.IncentivoFiscal = 2;
 
                         resp.Item = lista;
 
@@ -453,7 +453,7 @@ namespace plugins
             proxy_elrotro.Nfse servico = new proxy_elrotro.Nfse();
             servico.Url = url;
             if (url.StartsWith("https"))
-                servico.ClientCertificates.Add((System.Security.Cryptography.X509Certificates.X509Certificate)certificado);
+                servico.ClientCertificates.Add(certificado);
 
             string strResposta = servico.Execute(2, usuario, senha, strEnvio);
             Log.WriteLine("RESPOSTA\r\n" + strResposta);
@@ -551,7 +551,7 @@ namespace plugins
                 proxy_elrotro.Nfse servico = new proxy_elrotro.Nfse();
                 servico.Url = url;
                 if (url.StartsWith("https"))
-                    servico.ClientCertificates.Add((System.Security.Cryptography.X509Certificates.X509Certificate)certificado);
+                    servico.ClientCertificates.Add(certificado);
 
                 string strResposta = servico.Execute(3, usuario, senha, strEnvio);
                 Log.WriteLine("RESPOSTA\r\n" + strResposta);
@@ -681,7 +681,7 @@ namespace plugins
                 proxy_elrotro.Nfse servico = new proxy_elrotro.Nfse();
                 servico.Url = url;
                 if (url.StartsWith("https"))
-                    servico.ClientCertificates.Add((System.Security.Cryptography.X509Certificates.X509Certificate)certificado);
+                    servico.ClientCertificates.Add(certificado);
 
                 string strResposta = servico.Execute(3, usuario, senha, strEnvio);
                 Log.WriteLine("RESPOSTA\r\n" + strResposta);
