@@ -303,8 +303,6 @@ namespace plugins
 
                     if (resp.Situacao == 4)
                     {
-                        resp.Item = new ConsultarLoteRpsRespostaListaNfse();
-
                         ConsultarLoteRpsRespostaListaNfse lista = new ConsultarLoteRpsRespostaListaNfse();
 
                         lista.CompNfse = new tcCompNfse[1];
@@ -430,8 +428,7 @@ namespace plugins
                 numeroNota = Int64.Parse(numeroNota.Substring(4)).ToString();
 
             string nomeArquivo = envio.CancelarNfseEnvio.Pedido.InfPedidoCancelamento.IdentificacaoNfse.CpfCnpj.Item + ".cod." + numeroNota;
-            string caminhoArquivo = CaminhoLote(nomeArquivo);
-            StreamReader sr = new StreamReader(caminhoArquivo);            
+            StreamReader sr = new StreamReader(CaminhoLote(nomeArquivo));            
             string usuario = sr.ReadLine();
             string senha = sr.ReadLine();
             string numeroDoLote = sr.ReadLine();
@@ -479,8 +476,6 @@ namespace plugins
 
                 if (doc.OuterXml.ToUpper().Contains("SUCESSO"))
                 {
-                    resp.Item = new RetCancelamento();
-
                     RetCancelamento retCancelamento = new RetCancelamento();
 
                     retCancelamento.NfseCancelamento = new tcCancelamentoNfse[1];
@@ -574,8 +569,6 @@ namespace plugins
                 }
                 else
                 {
-                    resp.Item = new ConsultarNfseFaixaRespostaListaNfse();
-
                     ConsultarNfseFaixaRespostaListaNfse lista = new ConsultarNfseFaixaRespostaListaNfse();
 
                     lista.CompNfse = new tcCompNfse[1];
